@@ -1,0 +1,17 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class VinyetaSimple : MonoBehaviour
+{
+	public tk2dSprite sprite;
+	
+	/// <summary>
+	/// Looks up the sprite id by name on every call.
+	/// </summary>
+	public virtual void spriteReciver(string nomSprite)
+	{
+		sprite = (tk2dSprite) GetComponent("tk2dSprite");
+		sprite.spriteId = sprite.GetSpriteIdByName(nomSprite);
+	}
+}
