@@ -117,6 +117,7 @@ namespace UnityEngine
 			Physics.Step();
 			foreach (GameObject go in clearScene ? objects.ToList() : doomed.ToList())
 			{
+				go.transform.parent?.children.Remove(go.transform);
 				Remove(go);
 			}
 			doomed.Clear();
