@@ -88,6 +88,12 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			frame++;
+			// A scene loaded in place of the others removes them first, which is the end of the frame that asked for it.
+			foreach (GameObject go in clearScene ? objects.ToList() : new List<GameObject>())
+			{
+				Remove(go);
+			}
+			clearScene = false;
 			foreach (string scene in toLoad.ToList())
 			{
 				toLoad.Remove(scene);
@@ -115,13 +121,12 @@ namespace UnityEngine
 				}
 			}
 			Physics.Step();
-			foreach (GameObject go in clearScene ? objects.ToList() : doomed.ToList())
+			foreach (GameObject go in doomed)
 			{
 				go.transform.parent?.children.Remove(go.transform);
 				Remove(go);
 			}
 			doomed.Clear();
-			clearScene = false;
 			routines.RemoveAll(r => !r.owner.gameObject.inScene);
 			Input.EndFrame();
 		}

@@ -51,6 +51,11 @@ public class gestorFinalPoints : MonoBehaviour
 	
 	public virtual void gestorWinText()
 	{
+		// Distances past 1200 show as 1200.
+		if (anysCorreguts > 1200)
+		{
+			anysCorreguts = 1200;
+		}
 		// Pads to four digits, so 7 shows as 0007 and 350 as 0350.
 		string text = RuntimeServices.op_Addition("000", anysCorreguts);
 		if (anysCorreguts > 9 && anysCorreguts < 100)
@@ -64,11 +69,6 @@ public class gestorFinalPoints : MonoBehaviour
 		if (anysCorreguts > 999 && anysCorreguts < 10000)
 		{
 			text = anysCorreguts.ToString();
-		}
-		// The cap changes only the field; the text was already built from the uncapped value.
-		if (anysCorreguts > 1200)
-		{
-			anysCorreguts = 1200;
 		}
 		textPoints = (tk2dTextMesh) GameObject.Find("TextFinal").GetComponent("tk2dTextMesh");
 		textPoints.text = text.ToString();
