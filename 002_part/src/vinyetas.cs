@@ -141,11 +141,11 @@ public class vinyetas : MonoBehaviour
 
 	public virtual void iniciTweenMarxa()
 	{
-		// numActual counts destroyed panels; once all panels in the current phase are gone, the
-		// next exit start moves to the next screen.
+		// numActual counts destroyed panels; once all panels but the last of the current phase are
+		// gone, the last one's exit start moves to the next screen.
 		if (boolFase)
 		{
-			if (numActual == numVinyetas)
+			if (numActual == numVinyetas - 1)
 			{
 				Debug.Log("INICIMARXA TransitionScenes");
 				((ClicksController)MenuObj.GetComponent(typeof(ClicksController))).TransitionScenes();
@@ -153,7 +153,7 @@ public class vinyetas : MonoBehaviour
 				treureCyvarex();
 			}
 		}
-		else if (numActual == numVinyetasFi)
+		else if (numActual == numVinyetasFi - 1)
 		{
 			numActual = 0;
 			treureCyvarex();
