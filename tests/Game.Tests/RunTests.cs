@@ -82,6 +82,7 @@ public class RunTests
 		Assert.Equal(3012f, Play.At("instrusCont").x, 1);
 		Assert.Equal(-280f, Play.At("pivotIzq").x, 1);
 		Assert.Equal(234f, Play.At("pivotCen").y, 1);
+		Assert.Equal(2012f, Play.At("MenuPause").x, 1);
 	}
 
 	[Fact]
