@@ -96,7 +96,6 @@ namespace UnityEngine
 		public Animation animation => GetComponent<Animation>();
 		public AudioSource audio => GetComponent<AudioSource>();
 		public Renderer renderer => GetComponent<Renderer>();
-		public Collider collider => GetComponent<Collider>();
 
 		public T AddComponent<T>() where T : Component, new()
 		{
@@ -127,7 +126,6 @@ namespace UnityEngine
 		public Animation animation => gameObject.animation;
 		public AudioSource audio => gameObject.audio;
 		public Renderer renderer => gameObject.renderer;
-		public Collider collider => gameObject.collider;
 		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 		public Component GetComponent(string type) => gameObject.GetComponent(type);
 
@@ -233,11 +231,7 @@ namespace UnityEngine
 			set => localRotation = parentTransform == null ? value.normalized : Quaternion.Inverse(parentTransform.rotation) * value.normalized;
 		}
 
-		public Vector3 eulerAngles
-		{
-			get => rotation.eulerAngles;
-			set => rotation = Quaternion.Euler(value);
-		}
+		public Vector3 eulerAngles => rotation.eulerAngles;
 
 		public Vector3 up => rotation * Vector3.up;
 		public Vector3 right => rotation * Vector3.right;
