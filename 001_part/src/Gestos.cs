@@ -82,8 +82,12 @@ public class Gestos : MonoBehaviour {
 				
 				if (v.name == "TouchZone") {
 					if (!manteniendo) {
+						// A new press starts its exit point, hold timer and forzado afresh.
 						manteniendo = true;
 						punto_entrada = new Vector2(hit.point.x, hit.point.y);
+						punto_salida = punto_entrada;
+						timeout_manteniendo = 0f;
+						forzado = false;
 					}
 					else {
 						punto_salida = new Vector2(hit.point.x, hit.point.y);

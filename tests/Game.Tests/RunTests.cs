@@ -225,6 +225,21 @@ public class RunTests
 		return count;
 	}
 
+	/// <summary>Presses for one frame at x and releases; the direction each of the two frames reports.</summary>
+	static string Tap(float x)
+	{
+		var touch = Play.Get<Gestos>("TouchZone");
+		string seen = "";
+		foreach (bool down in new[] { true, false })
+		{
+			Input.mouseButton = down;
+			Input.mousePosition = new Vector3(x, 384f, 0f);
+			Host.Frame();
+			seen += touch.touch_derecha ? "R" : touch.touch_izquierda ? "L" : touch.touch_arriba ? "U" : touch.touch_abajo ? "D" : "-";
+		}
+		return seen;
+	}
+
 	[Fact]
 	public void TouchGestures_TapGivesOneDirectionHoldRepeatsItEveryFrame()
 	{
@@ -232,6 +247,11 @@ public class RunTests
 		Assert.Equal(1, DragRight(24, 0));
 		Play.Do("wait 0.5");
 		Assert.InRange(DragRight(12, 48), 29, 32);
+		// A one-frame tap after a hold reports once, from its own point, not the last exit point.
+		Assert.Equal("-U", Tap(300f));
+		// A quick swipe leaves no hold time behind: the next one still reports once, on release.
+		Assert.Equal(1, DragRight(12, 0));
+		Assert.Equal(1, DragRight(20, 0));
 	}
 
 	[Fact]
