@@ -47,13 +47,12 @@ public static class Scenes
 		click.rollsBool = true;
 	}
 
-	/// <summary>A track's SoundGestor runs, so its fades do; an effect's is disabled, so only Playejar sets its volume.</summary>
-	static GameObject Sound(string name, GameObject parent, bool track, float volume)
+	/// <summary>A sound's SoundGestor keeps its volume at t, which fades, Playejar, VolumNo and VolumSi set.</summary>
+	static GameObject Sound(string name, GameObject parent, float volume)
 	{
 		GameObject sound = Make(name, parent);
 		sound.AddComponent<AudioSource>();
 		SoundGestor gestor = sound.AddComponent<SoundGestor>();
-		gestor.enabled = track;
 		gestor.soundNormal = true;
 		gestor.t = volume;
 		return sound;
@@ -70,15 +69,15 @@ public static class Scenes
 		clicks.camara = camera;
 		clicks.cam = Make("Camera3D");
 		clicks.cam2 = Make("Camera3D_2");
-		clicks.musica = Sound("musica", null, true, 1f);
-		clicks.audioInGame = Sound("audioInGame", null, true, 0f);
+		clicks.musica = Sound("musica", null, 1f);
+		clicks.audioInGame = Sound("audioInGame", null, 0f);
 		clicks.Sonidos = Make("Sonidos");
 		foreach (string effect in new[] { "rolloverSo", "estrellaSo", "chocarSo", "agujeroSo", "energySo", "cansadoSo" })
 		{
-			Sound(effect, clicks.Sonidos, false, 0f);
+			Sound(effect, clicks.Sonidos, 1f);
 		}
-		clicks.robotico = Sound("robotico", clicks.Sonidos, false, 0f);
-		clicks.clickSound = Sound("clickSo", clicks.Sonidos, false, 0f);
+		clicks.robotico = Sound("robotico", clicks.Sonidos, 1f);
+		clicks.clickSound = Sound("clickSo", clicks.Sonidos, 1f);
 
 		Make("PivotFons");
 		Make("pivotFonsPause");

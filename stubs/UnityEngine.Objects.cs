@@ -231,7 +231,11 @@ namespace UnityEngine
 			set => localRotation = parentTransform == null ? value.normalized : Quaternion.Inverse(parentTransform.rotation) * value.normalized;
 		}
 
-		public Vector3 eulerAngles => rotation.eulerAngles;
+		public Vector3 eulerAngles
+		{
+			get => rotation.eulerAngles;
+			set => rotation = Quaternion.Euler(value);
+		}
 
 		public Vector3 up => rotation * Vector3.up;
 		public Vector3 right => rotation * Vector3.right;

@@ -23,7 +23,7 @@ public class ClickSimple : MonoBehaviour {
 		sprite=(tk2dSprite)GetComponent("tk2dSprite");
 		if(rollsBool){
 			if(clickedBool){
-				sprite.spriteId=sprite.GetSpriteIdByName(spriteClickedNombre);
+				sprite.spriteId=sprite.GetSpriteIdByName(spriteOutClickedNombre);
 			}else{
 				sprite.spriteId=sprite.GetSpriteIdByName(spriteOutNombre);
 			}

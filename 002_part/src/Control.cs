@@ -7,19 +7,22 @@ public class Control : MonoBehaviour {
   public int pos = 0;
   public void Start () {}
   public void Update () {
-    if (Input.GetKey(KeyCode.RightArrow)) {
-      // Stopping by name first keeps one move running; while the key is held, it restarts every
-      // frame and pos grows each frame.
+    if (Input.GetKeyDown(KeyCode.RightArrow)) {
+      // Stopping by name first keeps one move running; each press takes one step.
       StopCoroutine("moveToRigth");
       StartCoroutine("moveToRigth");
     }
   }
   public IEnumerator moveToRigth() {
     pos++;
-    float t = Mathfx.Berp(0, pos, 1);
-    Vector3 position = obj.transform.position;
-    position.x = t;
-    obj.transform.position = position;
-    yield return new WaitForSeconds(1);
+    // Eases x from where obj stands to pos over one second.
+    float from = obj.transform.position.x;
+    for (float i = 0; i <= 1; i += Time.deltaTime) {
+      float t = Mathfx.Berp(from, pos, i);
+      Vector3 position = obj.transform.position;
+      position.x = t;
+      obj.transform.position = position;
+      yield return null;
+    }
   }
 }

@@ -389,9 +389,9 @@ this.personatge.rigidbody.velocity = velocity;
 }
   public void reiniciar () {
     int rotationY = 0;
-Quaternion rotation = this.person.transform.rotation;
+Vector3 rotation = this.person.transform.eulerAngles;
 rotation.y = rotationY;
-this.person.transform.rotation = rotation;
+this.person.transform.eulerAngles = rotation;
 this.person.animation.Play("Navega");
 this.skate.animation.Play("Quiet");
 this.acc = 0;

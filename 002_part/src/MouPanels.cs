@@ -55,8 +55,8 @@ public class MouPanels : MonoBehaviour
 		posicio.z = gameObject.transform.position.z + diferenciaZ / velocitat;
 		gameObject.transform.position = posicio;
 		Debug.Log(RuntimeServices.op_Addition(" posicions Y", diferenciaY));
-		// Stops only when no axis has a positive gap left.
-		if (diferenciaX <= 0 && diferenciaY <= 0 && diferenciaZ <= 0)
+		// Stops once every axis is within 0.01 of pointB, from either side.
+		if (Mathf.Abs(diferenciaX) < 0.01f && Mathf.Abs(diferenciaY) < 0.01f && Mathf.Abs(diferenciaZ) < 0.01f)
 		{
 			controlador = false;
 			Debug.Log("PROUUUU");

@@ -182,7 +182,7 @@ public class ScenarioConstructor : MonoBehaviour
 		{
 			for (int i = 0; i < objNum; i++)
 			{
-				float tipus = Mathf.Floor(Random.Range(1, 12));
+				float tipus = Mathf.Floor(Random.Range(1, 13));
 				GameObject obstacle = null;
 				if (tipus == 1)
 				{
@@ -291,8 +291,7 @@ public class ScenarioConstructor : MonoBehaviour
 		}
 		else
 		{
-			retornDiferentCol(num, boolObs);
-			return 0;
+			return retornDiferentCol(num, boolObs);
 		}
 	}
 	
@@ -307,8 +306,7 @@ public class ScenarioConstructor : MonoBehaviour
 		}
 		else
 		{
-			retornDiferentFila(num);
-			return 0;
+			return retornDiferentFila(num);
 		}
 	}
 	

@@ -73,21 +73,25 @@ public class SoundGestor : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Playback starts at audio1Volume, which VolumNo and VolumSi set to 0 or 1.
+	/// Playback starts at audio1Volume, which VolumNo and VolumSi set to 0 or 1. Each also sets t,
+	/// so that Update keeps that volume.
 	/// </summary>
 	public virtual void Playejar()
 	{
 		audio.volume = audio1Volume;
+		t = audio1Volume;
 		audio.Play();
 	}
 	
 	public virtual void VolumNo()
 	{
 		audio1Volume = 0;
+		t = 0;
 	}
 	
 	public virtual void VolumSi()
 	{
 		audio1Volume = 1;
+		t = 1;
 	}
 }

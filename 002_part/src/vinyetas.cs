@@ -77,7 +77,7 @@ public class vinyetas : MonoBehaviour
 	public virtual void posarCyvarex()
 	{
 		GameObject gameObject;
-		gameObject = new GameObject();
+		gameObject = null;
 		gameObject = (GameObject)Instantiate(prefabcyvarex);
 		gameObject.transform.name = "logoCyvarex";
 		int width;

@@ -132,10 +132,10 @@ public class MenuTests
 		Play.Begin();
 		Play.Do("wait 0.5", "click sonido_bt");
 		Assert.Equal(0f, Play.Find("clickSo").audio.volume);
-		Play.Do("click boton_jugar");
-		Assert.All(new[] { "rolloverSo", "robotico", "clickSo" }, n => Assert.Equal(0f, Play.Find(n).audio.volume));
-		Play.Do("click sonido_bt");
-		Assert.Equal(1f, Play.Find("clickSo").audio.volume);
+		Play.Do("click boton_jugar", "wait 0.1");
+		Assert.All(new[] { "rolloverSo", "robotico", "clickSo", "estrellaSo" }, n => Assert.Equal(0f, Play.Find(n).audio.volume));
+		Play.Do("click sonido_bt", "wait 0.1");
+		Assert.All(new[] { "clickSo", "estrellaSo" }, n => Assert.Equal(1f, Play.Find(n).audio.volume));
 	}
 
 	[Fact]

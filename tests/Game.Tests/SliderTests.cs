@@ -51,12 +51,14 @@ public class SliderTests
 	}
 
 	[Fact]
-	public void StepRight_MovesObjToBerpOfItsPosition()
+	public void StepRight_EachPressEasesObjOneStepOverASecond()
 	{
 		Play.Begin("Slider");
 		Play.Do("press Right 0.05");
-		Assert.Equal(3, Play.Get<Control>("Control").pos);
-		Assert.Equal(3f, Play.At("Ficha").x, 3);
+		Assert.Equal(1, Play.Get<Control>("Control").pos);
+		Assert.InRange(Play.At("Ficha").x, 0.01f, 0.5f);
+		Play.Do("wait 1");
+		Assert.Equal(1f, Play.At("Ficha").x, 3);
 	}
 
 	[Fact]
@@ -67,9 +69,14 @@ public class SliderTests
 		Host.Frame();
 		Assert.Equal(new Vector3(4f, 2f, 0f), Play.At("Panel"));
 		Play.Do("wait 1");
-		Assert.Equal(new Vector3(8f, 4f, 0f), Play.At("Panel"));
+		Assert.True((new Vector3(8f, 4f, 0f) - Play.At("Panel")).magnitude < 0.02f);
 		Assert.False((bool)Play.Get<MouPanels>("Panel").controlador);
 		Assert.Contains("PROUUUU", output.ToString());
+		// Back toward a lower pointB: it glides on to it, not one step.
+		Play.Get<MouPanels>("Panel").pointB = new Vector3(-8f, -4f, 0f);
+		Play.Do("send Panel gestorMoure", "wait 1");
+		Assert.True((new Vector3(-8f, -4f, 0f) - Play.At("Panel")).magnitude < 0.02f);
+		Assert.False((bool)Play.Get<MouPanels>("Panel").controlador);
 	}
 
 	[Fact]
