@@ -723,11 +723,11 @@ public class ClicksController : MonoBehaviour
 			{
 				current = RuntimeServices.Coerce(current, typeof(Transform));
 			}
-			Transform transform = (Transform)current;
-			Debug.Log(transform.transform.gameObject.GetComponent(typeof(SoundGestor)));
-			UnityRuntimeServices.Update(enumerator, transform);
-			((SoundGestor)transform.transform.gameObject.GetComponent(typeof(SoundGestor))).VolumSi();
-			UnityRuntimeServices.Update(enumerator, transform);
+			Transform child = (Transform)current;
+			Debug.Log(child.gameObject.GetComponent(typeof(SoundGestor)));
+			UnityRuntimeServices.Update(enumerator, child);
+			((SoundGestor)child.gameObject.GetComponent(typeof(SoundGestor))).VolumSi();
+			UnityRuntimeServices.Update(enumerator, child);
 		}
 	}
 
@@ -745,11 +745,11 @@ public class ClicksController : MonoBehaviour
 			{
 				current = RuntimeServices.Coerce(current, typeof(Transform));
 			}
-			Transform transform = (Transform)current;
-			Debug.Log(transform.transform.gameObject.GetComponent(typeof(SoundGestor)));
-			UnityRuntimeServices.Update(enumerator, transform);
-			((SoundGestor)transform.transform.gameObject.GetComponent(typeof(SoundGestor))).VolumNo();
-			UnityRuntimeServices.Update(enumerator, transform);
+			Transform child = (Transform)current;
+			Debug.Log(child.gameObject.GetComponent(typeof(SoundGestor)));
+			UnityRuntimeServices.Update(enumerator, child);
+			((SoundGestor)child.gameObject.GetComponent(typeof(SoundGestor))).VolumNo();
+			UnityRuntimeServices.Update(enumerator, child);
 		}
 	}
 
@@ -1179,11 +1179,11 @@ public class ClicksController : MonoBehaviour
 	/// true selects sprite "infrabarra_2" and false selects "infrabarra_1". In both cases the bar
 	/// is moved into view.
 	/// </summary>
-	public virtual void cartelaTimer(bool @bool)
+	public virtual void cartelaTimer(bool cansat)
 	{
 		tk2dSprite sprite = null;
 		sprite = (tk2dSprite)GameObject.Find("infrabarra_copy").GetComponent("tk2dSprite");
-		if (@bool)
+		if (cansat)
 		{
 			sprite.spriteId = sprite.GetSpriteIdByName("infrabarra_2");
 		}

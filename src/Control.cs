@@ -9,11 +9,11 @@ public class Control : MonoBehaviour {
   public void Update () {
     if (Input.GetKeyDown(KeyCode.RightArrow)) {
       // Stopping by name first keeps one move running; each press takes one step.
-      StopCoroutine("moveToRigth");
-      StartCoroutine("moveToRigth");
+      StopCoroutine("moveToRight");
+      StartCoroutine("moveToRight");
     }
   }
-  public IEnumerator moveToRigth() {
+  public IEnumerator moveToRight() {
     pos++;
     // Eases x from where obj stands to pos over one second.
     float from = obj.transform.position.x;

@@ -62,7 +62,7 @@ this.personatge.rigidbody.velocity = velocity;
   public void pararAvance () {
     this.iniciado = false;
 }
-  public void pararRigybody () {
+  public void pararRigidbody () {
     this.iniciado = false;
 int stopSpeed = 0;
 Vector3 velocity = this.personatge.rigidbody.velocity;
@@ -292,7 +292,7 @@ this.skate.animation.Play("salta");
 ((ClicksController)this.MenuObj.GetComponent(typeof(ClicksController))).controlSonidos("chocarSo");
  this.person.animation.Play("Navega");
 this.skate.animation.Play("Quiet");
- this.pararRigybody();
+ this.pararRigidbody();
  // enanizacion ends by calling FinJuego with ganado still false, so a hole shows the losing card.
  this.enanizacion();
  this.ganado = false;
@@ -330,7 +330,7 @@ if (collision.gameObject.name == "FinJuego")
 // set when FinJuego checks it.
 this.enanizacion();
 yield return new WaitForSeconds(0.3f);
-this.pararRigybody();
+this.pararRigidbody();
 this.ganado = true;
 }
 }

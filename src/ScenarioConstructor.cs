@@ -176,7 +176,7 @@ public class ScenarioConstructor : MonoBehaviour
 	/// nyapa counts calls, so the first three segments never get obstacles and the start stays
 	/// clear.
 	/// </summary>
-	public virtual void GestorObjectes(GameObject prefab, float posicio, int objNum)
+	public virtual void GestorObjectes(GameObject tramObj, float posicio, int objNum)
 	{
 		if (nyapa >= 3)
 		{
@@ -260,7 +260,7 @@ public class ScenarioConstructor : MonoBehaviour
 						posicioObstacle = obstacle.transform.localPosition;
 						posicioObstacle.z = posZ;
 						obstacle.transform.localPosition = posicioObstacle;
-						obstacle.transform.parent = prefab.transform;
+						obstacle.transform.parent = tramObj.transform;
 						ultimFila = posX;
 						ultimColumna = posZ;
 						objectesCont++;
@@ -397,7 +397,7 @@ public class ScenarioConstructor : MonoBehaviour
 	/// <summary>
 	/// Adds 0 to MaxAnellesTram - 1 rings at random local z -5 to 4 within the segment.
 	/// </summary>
-	public virtual void gestorAnellesRandom(GameObject prefab, float posicio)
+	public virtual void gestorAnellesRandom(GameObject tramObj, float posicio)
 	{
 		float quantitat = Mathf.Floor(Random.Range(0, MaxAnellesTram));
 		for (int i = 0; i < quantitat; i++)
@@ -423,7 +423,7 @@ public class ScenarioConstructor : MonoBehaviour
 			Vector3 posicioAnella = anella.transform.position;
 			posicioAnella.y = posY;
 			anella.transform.position = posicioAnella;
-			anella.transform.parent = prefab.transform;
+			anella.transform.parent = tramObj.transform;
 			posicioAnella = anella.transform.localPosition;
 			posicioAnella.z = Mathf.Floor(Random.Range(-5, 5));
 			anella.transform.localPosition = posicioAnella;

@@ -9,7 +9,7 @@ public class VinyetaSimple : MonoBehaviour
 	/// <summary>
 	/// Looks up the sprite id by name on every call.
 	/// </summary>
-	public virtual void spriteReciver(string nomSprite)
+	public virtual void spriteReceiver(string nomSprite)
 	{
 		sprite = (tk2dSprite) GetComponent("tk2dSprite");
 		sprite.spriteId = sprite.GetSpriteIdByName(nomSprite);

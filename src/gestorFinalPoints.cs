@@ -20,10 +20,10 @@ public class gestorFinalPoints : MonoBehaviour
 	/// <summary>
 	/// Fills in stars, distance and the banner in that order.
 	/// </summary>
-	public virtual void puntuarTime(bool ganadol, int stars, int anys)
+	public virtual void puntuarTime(bool ganado, int stars, int anys)
 	{
 		estrellesGuanyades = stars;
-		winokease = ganadol;
+		winokease = ganado;
 		anysCorreguts = anys;
 		MakeStars();
 		gestorWinText();

@@ -67,7 +67,7 @@ public class vinyetas : MonoBehaviour
 			// Each panel starts off screen at x 2000, inside a fresh pivot parented to Historyeta.
 			obj.transform.position = new Vector3(width, obj.transform.position.y, obj.transform.position.z);
 			obj.transform.parent = obj2.transform;
-			((VinyetaSimple)obj.GetComponent(typeof(VinyetaSimple))).spriteReciver(RuntimeServices.op_Addition("vinyeta", i));
+			((VinyetaSimple)obj.GetComponent(typeof(VinyetaSimple))).spriteReceiver(RuntimeServices.op_Addition("vinyeta", i));
 			mouVinyeta(obj2, i);
 		}
 		// The logo is placed after the panels are set up, so it shows during the opening panels.
@@ -119,7 +119,7 @@ public class vinyetas : MonoBehaviour
 			obj.transform.position = new Vector3(width, obj.transform.position.y, obj.transform.position.z);
 			obj.transform.parent = obj2.transform;
 			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition("vinyeta+num ", "vinyeta"), num));
-			((VinyetaSimple)obj.GetComponent(typeof(VinyetaSimple))).spriteReciver(RuntimeServices.op_Addition("vinyeta", num));
+			((VinyetaSimple)obj.GetComponent(typeof(VinyetaSimple))).spriteReceiver(RuntimeServices.op_Addition("vinyeta", num));
 			// The delay uses the loop index, not num, so the first closing panel starts at once.
 			mouVinyeta(obj2, i);
 		}
