@@ -36,12 +36,11 @@ public class ControlHero : MonoBehaviour {
 
   public void Start () {
   // Raises the camera to height 200 before the intro move brings it down near posY.
-  int camY = 200;
   Vector3 camPosition = this.cam.transform.position;
-  camPosition.y = camY;
+  camPosition.y = 200;
   this.cam.transform.position = camPosition;
   this.iniciado = false;
-  this.MenuObj = (GameObject)GameObject.Find("Menu");
+  this.MenuObj = GameObject.Find("Menu");
   ((ClicksController)this.MenuObj.GetComponent(typeof(ClicksController))).desactivaButtIngame();
   this.tempsImpuls = 0;
   this.VelInici = 9;
@@ -54,9 +53,8 @@ public class ControlHero : MonoBehaviour {
 this.iniciado = false;
 // Forward speed is saved before zeroing it, so ReplayJoc can restore the same speed on resume.
 this.guardaAcc = this.personatge.rigidbody.velocity.z;
-int stopSpeed = 0;
 Vector3 velocity = this.personatge.rigidbody.velocity;
-velocity.z = stopSpeed;
+velocity.z = 0;
 this.personatge.rigidbody.velocity = velocity;
 }
   public void pararAvance () {
@@ -64,17 +62,15 @@ this.personatge.rigidbody.velocity = velocity;
 }
   public void pararRigidbody () {
     this.iniciado = false;
-int stopSpeed = 0;
 Vector3 velocity = this.personatge.rigidbody.velocity;
-velocity.z = stopSpeed;
+velocity.z = 0;
 this.personatge.rigidbody.velocity = velocity;
 }
   public void ReplayJoc () {
     this.person.animation.Play();
 this.iniciado = true;
-float savedSpeed = this.guardaAcc;
 Vector3 velocity = this.personatge.rigidbody.velocity;
-velocity.z = savedSpeed;
+velocity.z = this.guardaAcc;
 this.personatge.rigidbody.velocity = velocity;
 }
   public void moverCamInicio () {
@@ -84,9 +80,8 @@ this.personatge.rigidbody.velocity = velocity;
 }
   public void cartela321 () {
     ((ClicksController)this.MenuObj.GetComponent(typeof(ClicksController))).putfonsPause();
-float camZ = -2.1f;
 Vector3 camLocalPosition = this.camObj.transform.localPosition;
-camLocalPosition.z = camZ;
+camLocalPosition.z = -2.1f;
 this.camObj.transform.localPosition = camLocalPosition;
 ((ClicksController)this.MenuObj.GetComponent(typeof(ClicksController))).cartela321();
 }
@@ -101,19 +96,16 @@ this.camObj.transform.localPosition = camLocalPosition;
 Application.ExternalCall("partida");
 ((ClicksController)this.MenuObj.GetComponent(typeof(ClicksController))).activaButtIngame();
 this.iniciado = true;
-return;
 }
   public void Update()
   {
     if (this.iniciado)
      {
-       Vector3 targetPosition;
-if (!this.darvelocidad)
+       if (!this.darvelocidad)
  {
   this.darvelocidad = false;
- int startSpeed = this.VelInici;
  Vector3 velocity = this.personatge.rigidbody.velocity;
- velocity.z = startSpeed;
+ velocity.z = this.VelInici;
  this.personatge.rigidbody.velocity = velocity;
 }
 // Counts frames, so how often the push animation plays depends on frame rate.
@@ -198,19 +190,14 @@ else
   }
  }
 }
-float targetX = this.heroX;
-float currentY = base.transform.position.y;
-Vector3 currentPosition = base.transform.position;
-targetPosition = new Vector3(targetX, currentY, currentPosition.z);
+Vector3 targetPosition = new Vector3(this.heroX, base.transform.position.y, base.transform.position.z);
 // Moves toward the lane at 6 × deltaTime of the gap per frame. At 60 fps that is 10% of the
 // remaining distance.
 this.personatge.transform.position = Vector3.Lerp(base.transform.position, targetPosition, Time.deltaTime * 6);
 // The extra push grows by 0.001 per frame and is capped at z / 10000. At z = 500 the cap is 0.05.
 // The push is added to the position on top of the velocity.
 this.acc += 0.001f;
-float currentZ = base.transform.position.z;
-float scaledZ = currentZ / 100;
-float accLimit = scaledZ / 100;
+float accLimit = base.transform.position.z / 100 / 100;
 if (this.acc <= accLimit)
  {
  }
@@ -218,9 +205,8 @@ else
  {
  this.acc = accLimit;
 }
-float newZ = this.personatge.rigidbody.position.z + this.acc;
 Vector3 bodyPosition = this.personatge.rigidbody.position;
-bodyPosition.z = newZ;
+bodyPosition.z += this.acc;
 this.personatge.rigidbody.position = bodyPosition;
 }
 // The counter falls by 1 for every 2 units of z. At z = 100 it shows 3178. The int cast truncates
@@ -273,7 +259,7 @@ this.person.animation.Stop();
  this.skate.animation.Stop();
  this.person.animation.Play("salt");
 this.skate.animation.Play("salta");
-(( Rigidbody ) base.rigidbody ).AddForce(new Vector3(0, 60, 0), ForceMode.Impulse);
+base.rigidbody.AddForce(new Vector3(0, 60, 0), ForceMode.Impulse);
 }
   public void OnCollisionEnter (Collision collisionInfo) {
     // HeroDead sets respawn, so later contacts are ignored until reiniciar clears it.
@@ -382,15 +368,13 @@ Debug.Log("GANADO " + this.ganado);
     this.reiniciar();
 // reiniciar starts the run again, so these lines must come after it to leave the hero stopped.
 this.iniciado = false;
-int stopSpeed = 0;
 Vector3 velocity = this.personatge.rigidbody.velocity;
-velocity.z = stopSpeed;
+velocity.z = 0;
 this.personatge.rigidbody.velocity = velocity;
 }
   public void reiniciar () {
-    int rotationY = 0;
-Vector3 rotation = this.person.transform.eulerAngles;
-rotation.y = rotationY;
+    Vector3 rotation = this.person.transform.eulerAngles;
+rotation.y = 0;
 this.person.transform.eulerAngles = rotation;
 this.person.animation.Play("Navega");
 this.skate.animation.Play("Quiet");
@@ -398,17 +382,14 @@ this.acc = 0;
 // Kinematic while the body is placed at the start, and turned off again below. The start y is one
 // unit above posY, so -99 when posY is -100.
 this.personatge.rigidbody.isKinematic = true;
-int startZ = 0;
 Vector3 positionZ = this.personatge.transform.position;
-positionZ.z = startZ;
+positionZ.z = 0;
 this.personatge.transform.position = positionZ;
-int startX = 0;
 Vector3 positionX = this.personatge.transform.position;
-positionX.x = startX;
+positionX.x = 0;
 this.personatge.transform.position = positionX;
-int startY = this.posY + 1;
 Vector3 positionY = this.personatge.transform.position;
-positionY.y = startY;
+positionY.y = this.posY + 1;
 this.personatge.transform.position = positionY;
 this.personatge.rigidbody.isKinematic = false;
 this.respawn = false;
@@ -416,17 +397,16 @@ this.heroX = 0;
 // Restores the scale that enanizacion shrank to 0.001.
 this.person.transform.localScale = new Vector3( 0.15f, 0.15f, 0.15f);
 this.iniciado = true;
-int startSpeed = this.VelInici;
 Vector3 velocity = this.personatge.rigidbody.velocity;
-velocity.z = startSpeed;
+velocity.z = this.VelInici;
 this.personatge.rigidbody.velocity = velocity;
 this.ganado = false;
 this.anyosRecorridos = 0;
-this.bonusObj = (GameObject)GameObject.Find("Bonus");
+this.bonusObj = GameObject.Find("Bonus");
 // Shows again only the direct children of Bonus that were hidden when collected.
 foreach (Transform child in this.bonusObj.transform)
 {
-child.transform.gameObject.renderer.active = true;
+child.gameObject.renderer.active = true;
 }
 }
   public IEnumerator QuitaRecienSaltado() {

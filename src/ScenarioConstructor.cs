@@ -276,7 +276,6 @@ public class ScenarioConstructor : MonoBehaviour
 		int valor;
 		if (boolObs)
 		{
-			valor = default(int);
 			boolObs = false;
 			valor = (int) Mathf.Floor(Random.Range(-1, -3));
 		}
@@ -297,9 +296,7 @@ public class ScenarioConstructor : MonoBehaviour
 	
 	public virtual int retornDiferentFila(int num)
 	{
-		int valor;
-		valor = default(int);
-		valor = (int) Mathf.Floor(Random.Range(-1, 2));
+		int valor = (int) Mathf.Floor(Random.Range(-1, 2));
 		if (valor != num)
 		{
 			return valor;
@@ -320,8 +317,7 @@ public class ScenarioConstructor : MonoBehaviour
 		{
 			// The lane is -1, 0 or 1, and x becomes lane * 2.
 			float carril = Mathf.Floor(Random.Range(-1, 2));
-			GameObject bonus = null;
-			bonus = (GameObject) Object.Instantiate(bonusColacao);
+			GameObject bonus = (GameObject) Object.Instantiate(bonusColacao);
 			Vector3 posicio = bonus.transform.position;
 			posicio.y = posY + 0.7f;
 			bonus.transform.position = posicio;
@@ -344,8 +340,7 @@ public class ScenarioConstructor : MonoBehaviour
 		{
 			float carril = Mathf.Floor(Random.Range(-1, 2));
 			float distancia = Mathf.Floor(Random.Range(30, TramsNum * 10));
-			GameObject estrella = null;
-			estrella = (GameObject) Object.Instantiate(bonusEstrella);
+			GameObject estrella = (GameObject) Object.Instantiate(bonusEstrella);
 			Vector3 posicio = estrella.transform.position;
 			posicio.y = posY + 0.7f;
 			estrella.transform.position = posicio;
@@ -369,9 +364,7 @@ public class ScenarioConstructor : MonoBehaviour
 		for (int i = 0; i < NAnellesPunts; i++)
 		{
 			GameObject anella = null;
-			int punts;
-			punts = default(int);
-			punts = 3213 - 200 * i;
+			int punts = 3213 - 200 * i;
 			if (i < NAnellesPunts - 1)
 			{
 				anella = (GameObject) Object.Instantiate(anellaPunts);

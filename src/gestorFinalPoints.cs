@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class gestorFinalPoints : MonoBehaviour
@@ -35,17 +34,17 @@ public class gestorFinalPoints : MonoBehaviour
 	/// </summary>
 	public virtual void MakeStars()
 	{
-		string text = RuntimeServices.op_Addition("00", estrellesGuanyades);
+		string text = "00" + estrellesGuanyades;
 		if (estrellesGuanyades > 9 && estrellesGuanyades < 100)
 		{
-			text = RuntimeServices.op_Addition("0", estrellesGuanyades);
+			text = "0" + estrellesGuanyades;
 		}
 		if (estrellesGuanyades > 99 && estrellesGuanyades < 1000)
 		{
 			text = estrellesGuanyades.ToString();
 		}
 		textStars = (tk2dTextMesh) GameObject.Find("TextEstrellesFin").GetComponent("tk2dTextMesh");
-		textStars.text = text.ToString();
+		textStars.text = text;
 		textStars.Commit();
 	}
 	
@@ -57,21 +56,21 @@ public class gestorFinalPoints : MonoBehaviour
 			anysCorreguts = 1200;
 		}
 		// Pads to four digits, so 7 shows as 0007 and 350 as 0350.
-		string text = RuntimeServices.op_Addition("000", anysCorreguts);
+		string text = "000" + anysCorreguts;
 		if (anysCorreguts > 9 && anysCorreguts < 100)
 		{
-			text = RuntimeServices.op_Addition("00", anysCorreguts);
+			text = "00" + anysCorreguts;
 		}
 		if (anysCorreguts > 99 && anysCorreguts < 1000)
 		{
-			text = RuntimeServices.op_Addition("0", anysCorreguts);
+			text = "0" + anysCorreguts;
 		}
 		if (anysCorreguts > 999 && anysCorreguts < 10000)
 		{
 			text = anysCorreguts.ToString();
 		}
 		textPoints = (tk2dTextMesh) GameObject.Find("TextFinal").GetComponent("tk2dTextMesh");
-		textPoints.text = text.ToString();
+		textPoints.text = text;
 		textPoints.Commit();
 	}
 	
@@ -80,7 +79,7 @@ public class gestorFinalPoints : MonoBehaviour
 	/// </summary>
 	public virtual void gestorWin()
 	{
-		string nomSprite = null;
+		string nomSprite;
 		if (winokease)
 		{
 			nomSprite = "bienvenido";

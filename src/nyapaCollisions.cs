@@ -16,9 +16,8 @@ public class nyapaCollisions : MonoBehaviour
 	{
 		if (collisionInfo.gameObject.name == "obstacle")
 		{
-			float z;
 			// Moves the obstacle 3 units further along z, so repeated contacts keep pushing it.
-			z = collisionInfo.gameObject.rigidbody.position.z + 3;
+			float z = collisionInfo.gameObject.rigidbody.position.z + 3;
 			collisionInfo.gameObject.rigidbody.position = new Vector3(collisionInfo.gameObject.rigidbody.position.x, collisionInfo.gameObject.rigidbody.position.y, z);
 			Debug.Log("m'he Txocat!");
 		}

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -61,8 +60,7 @@ public class pointsGestor : MonoBehaviour
 			// Holds the drain step here, so during a refill tween it briefly means the target
 			// width instead.
 			barraVidaNum = UnitatxTemps;
-			float scale;
-			scale = barraVida.transform.localScale.x - UnitatxTemps;
+			float scale = barraVida.transform.localScale.x - UnitatxTemps;
 			barraVida.transform.localScale = new Vector3(scale, barraVida.transform.localScale.y, barraVida.transform.localScale.z);
 			// Death fires once when the bar drops below unitX; muerte blocks repeats until
 			// resetPoints clears it.
@@ -106,23 +104,22 @@ public class pointsGestor : MonoBehaviour
 	{
 		++puntsEstrelles;
 		// Pads to three digits: 7 shows "007", 42 shows "042", 100 or more shows unpadded.
-		var text = RuntimeServices.op_Addition("00", puntsEstrelles);
+		string text = "00" + puntsEstrelles;
 		if (puntsEstrelles > 9 && puntsEstrelles < 100)
 		{
-			text = RuntimeServices.op_Addition("0", puntsEstrelles);
+			text = "0" + puntsEstrelles;
 		}
 		if (puntsEstrelles > 99)
 		{
 			text = puntsEstrelles.ToString();
 		}
-		sprite.text = text.ToString();
+		sprite.text = text;
 		sprite.Commit();
 	}
 
 	public virtual void reiniciar()
 	{
-		var f = "000";
-		sprite.text = f.ToString();
+		sprite.text = "000";
 		sprite.Commit();
 		// Counters are cleared only once the bar finishes growing back, through the resetPoints
 		// callback.
