@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class ClicksController : MonoBehaviour
@@ -443,48 +441,47 @@ public class ClicksController : MonoBehaviour
 	/// </summary>
 	public virtual void clickGestor(string NameClick)
 	{
-		string text = NameClick;
-		if (!(text == "boton_jugar"))
+		if (!(NameClick == "boton_jugar"))
 		{
-			if (!(text == "boton_instrus"))
+			if (!(NameClick == "boton_instrus"))
 			{
-				if (!(text == "Volver_instrus"))
+				if (!(NameClick == "Volver_instrus"))
 				{
-					if (!(text == "AppStore"))
+					if (!(NameClick == "AppStore"))
 					{
-						if (!(text == "GooStore"))
+						if (!(NameClick == "GooStore"))
 						{
-							if (!(text == "pantalla_completa"))
+							if (!(NameClick == "pantalla_completa"))
 							{
-								if (!(text == "pantalla_c_ingame"))
+								if (!(NameClick == "pantalla_c_ingame"))
 								{
-									if (!(text == "Silence"))
+									if (!(NameClick == "Silence"))
 									{
 										// This is skip_intro. It ends the comic intro through
 										// vinyetas.fiVinyetes.
-										if (!(text == "skip_intro"))
+										if (!(NameClick == "skip_intro"))
 										{
-											if (!(text == "pause_bt"))
+											if (!(NameClick == "pause_bt"))
 											{
-												if (!(text == "reanudar_bm"))
+												if (!(NameClick == "reanudar_bm"))
 												{
-													if (!(text == "reiniciar_bm"))
+													if (!(NameClick == "reiniciar_bm"))
 													{
-														if (!(text == "instrucciones_bm"))
+														if (!(NameClick == "instrucciones_bm"))
 														{
-															if (!(text == "music_bt"))
+															if (!(NameClick == "music_bt"))
 															{
-																if (!(text == "sonido_bt"))
+																if (!(NameClick == "sonido_bt"))
 																{
-																	if (!(text == "salir_bm"))
+																	if (!(NameClick == "salir_bm"))
 																	{
-																		if (!(text == "Si_bt"))
+																		if (!(NameClick == "Si_bt"))
 																		{
-																			if (!(text == "No_bt"))
+																			if (!(NameClick == "No_bt"))
 																			{
-																				if (!(text == "VolverMenuFin_bm"))
+																				if (!(NameClick == "VolverMenuFin_bm"))
 																				{
-																					if (text == "VolverJugarFin_bm")
+																					if (NameClick == "VolverJugarFin_bm")
 																					{
 																						((ControlHero)GameObject.Find("personatge").GetComponent(typeof(ControlHero))).reiniciar2();
 																						((pointsGestor)GetComponent(typeof(pointsGestor))).reiniciar();
@@ -679,8 +676,7 @@ public class ClicksController : MonoBehaviour
 	/// </summary>
 	public virtual void controlSonidos(string name)
 	{
-		GameObject sonido = null;
-		sonido = GameObject.Find(name);
+		GameObject sonido = GameObject.Find(name);
 		((SoundGestor)sonido.GetComponent(typeof(SoundGestor))).Playejar();
 	}
 
@@ -713,21 +709,10 @@ public class ClicksController : MonoBehaviour
 	/// </summary>
 	public virtual void controlAudiosOn()
 	{
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Sonidos.transform);
-		while (enumerator.MoveNext())
+		foreach (Transform child in Sonidos.transform)
 		{
-			object current = enumerator.Current;
-			// UnityScript runtime coercion turns each enumerated child into a Transform before the
-			// cast.
-			if (!(current is Transform))
-			{
-				current = RuntimeServices.Coerce(current, typeof(Transform));
-			}
-			Transform child = (Transform)current;
 			Debug.Log(child.gameObject.GetComponent(typeof(SoundGestor)));
-			UnityRuntimeServices.Update(enumerator, child);
 			((SoundGestor)child.gameObject.GetComponent(typeof(SoundGestor))).VolumSi();
-			UnityRuntimeServices.Update(enumerator, child);
 		}
 	}
 
@@ -737,19 +722,10 @@ public class ClicksController : MonoBehaviour
 	/// </summary>
 	public virtual void controlAudiosOff()
 	{
-		IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(Sonidos.transform);
-		while (enumerator.MoveNext())
+		foreach (Transform child in Sonidos.transform)
 		{
-			object current = enumerator.Current;
-			if (!(current is Transform))
-			{
-				current = RuntimeServices.Coerce(current, typeof(Transform));
-			}
-			Transform child = (Transform)current;
 			Debug.Log(child.gameObject.GetComponent(typeof(SoundGestor)));
-			UnityRuntimeServices.Update(enumerator, child);
 			((SoundGestor)child.gameObject.GetComponent(typeof(SoundGestor))).VolumNo();
-			UnityRuntimeServices.Update(enumerator, child);
 		}
 	}
 
@@ -1106,11 +1082,10 @@ public class ClicksController : MonoBehaviour
 
 	public virtual void cartela321()
 	{
-		GameObject cuenta = null;
 		// The object name is built from contarTras, so the counter must stay between 0 and 2.
 		// Setup only shrinks "0_cuenta", "1_cuenta" and "2_cuenta"; any other value makes Find
 		// return null, and the position assignment below throws.
-		cuenta = GameObject.Find(contarTras + "_cuenta");
+		GameObject cuenta = GameObject.Find(contarTras + "_cuenta");
 		// Each digit appears at a fixed world point and is moved to y -1500 once it has shrunk
 		// back.
 		cuenta.transform.position = new Vector3(-20f, 4f, -200f);
@@ -1181,8 +1156,7 @@ public class ClicksController : MonoBehaviour
 	/// </summary>
 	public virtual void cartelaTimer(bool cansat)
 	{
-		tk2dSprite sprite = null;
-		sprite = (tk2dSprite)GameObject.Find("infrabarra_copy").GetComponent("tk2dSprite");
+		tk2dSprite sprite = (tk2dSprite)GameObject.Find("infrabarra_copy").GetComponent("tk2dSprite");
 		if (cansat)
 		{
 			sprite.spriteId = sprite.GetSpriteIdByName("infrabarra_2");

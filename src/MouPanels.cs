@@ -54,7 +54,7 @@ public class MouPanels : MonoBehaviour
 		posicio = gameObject.transform.position;
 		posicio.z = gameObject.transform.position.z + diferenciaZ / velocitat;
 		gameObject.transform.position = posicio;
-		Debug.Log(RuntimeServices.op_Addition(" posicions Y", diferenciaY));
+		Debug.Log(" posicions Y" + diferenciaY);
 		// Stops once every axis is within 0.01 of pointB, from either side.
 		if (Mathf.Abs(diferenciaX) < 0.01f && Mathf.Abs(diferenciaY) < 0.01f && Mathf.Abs(diferenciaZ) < 0.01f)
 		{

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class Slider : MonoBehaviour
@@ -48,7 +47,7 @@ public class Slider : MonoBehaviour
 		Fx = 0;
 		Fz = 0;
 		rads = 0;
-		obj.transform.Translate(new Vector3(0, 0, 0), Space.World);
+		obj.transform.Translate(Vector3.zero, Space.World);
 		Debug.Log(theCollision.gameObject.name);
 		yield return new WaitForSeconds(1.5f);
 		obj.transform.Rotate(0, -angleTotal, 0, Space.Self);
@@ -77,14 +76,13 @@ public class Slider : MonoBehaviour
 	{
 		if (jugar)
 		{
-			float cameraZ = obj.transform.position.z - 3.5f;
 			Vector3 posicioCamera = lacamera.transform.position;
-			posicioCamera.z = cameraZ;
+			posicioCamera.z = obj.transform.position.z - 3.5f;
 			lacamera.transform.position = posicioCamera;
 			Fx = Mathf.Sin(rads) * fuerza;
 			Fz = Mathf.Cos(rads) * fuerza;
 			obj.transform.Translate(Vector3.forward * Fz * Time.deltaTime, Space.World);
-			obj.transform.Translate(new Vector3(1, 0, 0) * Fx * Time.deltaTime, Space.World);
+			obj.transform.Translate(Vector3.right * Fx * Time.deltaTime, Space.World);
 			// xpos is a sideways speed. With mDireccio 1 it stays within -1 to 1, and a key held
 			// against the current direction passes through 0 first.
 			if (Input.GetKey(KeyCode.RightArrow))
@@ -109,8 +107,8 @@ public class Slider : MonoBehaviour
 				StopCoroutine("blockTime");
 				StartCoroutine("blockTime");
 			}
-			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(">>>> Fz ", Fz), " Fx "), Fx), " angle "), angleTotal));
-			obj.transform.Translate(new Vector3(1, 0, 0) * xpos * Time.deltaTime, Space.World);
+			Debug.Log(">>>> Fz " + Fz + " Fx " + Fx + " angle " + angleTotal);
+			obj.transform.Translate(Vector3.right * xpos * Time.deltaTime, Space.World);
 		}
 	}
 	
@@ -134,13 +132,13 @@ public class Slider : MonoBehaviour
 	/// </summary>
 	public virtual void rotateCamera(int angleCurva)
 	{
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("ENTRO! ", angleCurva), "..."), obj.gameObject.name));
+		Debug.Log("ENTRO! " + angleCurva + "..." + obj.gameObject.name);
 		obj.transform.Rotate(0, -angleTotal, 0, Space.Self);
 		angleTotal = 0;
 		angleTotal += angleCurva;
 		angleActual = angleCurva;
 		obj.transform.Rotate(0, angleActual, 0, Space.Self);
-		rads = 0.017453292f * angleActual;
+		rads = Mathf.Deg2Rad * angleActual;
 	}
 	
 	/// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -56,19 +55,16 @@ public class vinyetas : MonoBehaviour
 		Height_ = (int)((ClicksController)MenuObj.GetComponent(typeof(ClicksController))).getMidesH();
 		for (var i = 0; i < numVinyetas; i++)
 		{
-			GameObject obj = null;
-			GameObject obj2;
-			obj2 = new GameObject();
-			obj2.transform.parent = Historyeta.transform;
-			obj2.name = (RuntimeServices.op_Addition("PivotVinyeta_", i) as string);
-			obj = (GameObject)Instantiate(prefab1);
-			int width;
-			width = 2000;
-			// Each panel starts off screen at x 2000, inside a fresh pivot parented to Historyeta.
-			obj.transform.position = new Vector3(width, obj.transform.position.y, obj.transform.position.z);
-			obj.transform.parent = obj2.transform;
-			((VinyetaSimple)obj.GetComponent(typeof(VinyetaSimple))).spriteReceiver(RuntimeServices.op_Addition("vinyeta", i));
-			mouVinyeta(obj2, i);
+			GameObject pivot = new GameObject();
+			pivot.transform.parent = Historyeta.transform;
+			pivot.name = "PivotVinyeta_" + i;
+			GameObject obj = (GameObject)Instantiate(prefab1);
+			// Each panel starts off screen at x width_Vinyeta, inside a fresh pivot parented to
+			// Historyeta.
+			obj.transform.position = new Vector3(width_Vinyeta, obj.transform.position.y, obj.transform.position.z);
+			obj.transform.parent = pivot.transform;
+			((VinyetaSimple)obj.GetComponent(typeof(VinyetaSimple))).spriteReceiver("vinyeta" + i);
+			mouVinyeta(pivot, i);
 		}
 		// The logo is placed after the panels are set up, so it shows during the opening panels.
 		posarCyvarex();
@@ -76,25 +72,16 @@ public class vinyetas : MonoBehaviour
 
 	public virtual void posarCyvarex()
 	{
-		GameObject gameObject;
-		gameObject = null;
-		gameObject = (GameObject)Instantiate(prefabcyvarex);
-		gameObject.transform.name = "logoCyvarex";
-		int width;
-		width = Width_ - 240;
-		int height;
-		gameObject.transform.position = new Vector3(width, gameObject.transform.position.y, gameObject.transform.position.z);
-		height = Height_ - 100;
-		gameObject.transform.position = new Vector3(gameObject.transform.position.x, height, gameObject.transform.position.z);
-		gameObject.transform.parent = transform;
+		GameObject logo = (GameObject)Instantiate(prefabcyvarex);
+		logo.transform.name = "logoCyvarex";
+		logo.transform.position = new Vector3(Width_ - 240, logo.transform.position.y, logo.transform.position.z);
+		logo.transform.position = new Vector3(logo.transform.position.x, Height_ - 100, logo.transform.position.z);
+		logo.transform.parent = transform;
 	}
 
 	public virtual void treureCyvarex()
 	{
-		GameObject gameObject;
-		gameObject = null;
-		gameObject = GameObject.Find("logoCyvarex");
-		Destroy(gameObject);
+		Destroy(GameObject.Find("logoCyvarex"));
 	}
 
 	public virtual void moureFinals()
@@ -103,25 +90,20 @@ public class vinyetas : MonoBehaviour
 		boolFase = false;
 		for (var i = 0; i < numVinyetasFi; i++)
 		{
-			GameObject obj = null;
-			GameObject obj2;
-			obj2 = new GameObject();
-			int num;
+			GameObject pivot = new GameObject();
 			// Closing panels continue the sprite numbering after the opening ones, e.g. 3 and 4
 			// when there are 3 opening panels.
-			num = numVinyetas + i;
-			obj2.transform.parent = Historyeta.transform;
-			obj2.name = (RuntimeServices.op_Addition("PivotVinyeta_", num) as string);
-			Debug.Log(RuntimeServices.op_Addition("VINYETA ", obj2.name));
-			obj = (GameObject)Instantiate(prefab1);
-			int width;
-			width = 2000;
-			obj.transform.position = new Vector3(width, obj.transform.position.y, obj.transform.position.z);
-			obj.transform.parent = obj2.transform;
-			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition("vinyeta+num ", "vinyeta"), num));
-			((VinyetaSimple)obj.GetComponent(typeof(VinyetaSimple))).spriteReceiver(RuntimeServices.op_Addition("vinyeta", num));
+			int num = numVinyetas + i;
+			pivot.transform.parent = Historyeta.transform;
+			pivot.name = "PivotVinyeta_" + num;
+			Debug.Log("VINYETA " + pivot.name);
+			GameObject obj = (GameObject)Instantiate(prefab1);
+			obj.transform.position = new Vector3(width_Vinyeta, obj.transform.position.y, obj.transform.position.z);
+			obj.transform.parent = pivot.transform;
+			Debug.Log("vinyeta+num " + "vinyeta" + num);
+			((VinyetaSimple)obj.GetComponent(typeof(VinyetaSimple))).spriteReceiver("vinyeta" + num);
 			// The delay uses the loop index, not num, so the first closing panel starts at once.
-			mouVinyeta(obj2, i);
+			mouVinyeta(pivot, i);
 		}
 	}
 
@@ -169,7 +151,7 @@ public class vinyetas : MonoBehaviour
 		// object.
 		foreach (Transform item in Historyeta.transform)
 		{
-			iTween.Stop(item.transform.gameObject);
+			iTween.Stop(item.gameObject);
 			destroyVinyetes();
 		}
 		GestioCarteles();
@@ -210,7 +192,7 @@ public class vinyetas : MonoBehaviour
 	{
 		foreach (Transform item in Historyeta.transform)
 		{
-			Destroy(item.transform.gameObject);
+			Destroy(item.gameObject);
 		}
 	}
 

@@ -1,5 +1,4 @@
-// Small working replacement for the UnityScript language runtime (its Array and enumeration helpers) that the converted scripts call.
-using System.Collections;
+// Small working replacement for the UnityScript language runtime (its Array) that the converted scripts call.
 using System.Collections.Generic;
 
 namespace UnityScript.Lang
@@ -20,17 +19,6 @@ namespace UnityScript.Lang
 				}
 				items[index] = value;
 			}
-		}
-	}
-
-	public static class UnityRuntimeServices
-	{
-		/// <summary>Walks what it is given; a Transform walks its direct children.</summary>
-		public static IEnumerator GetEnumerator(object value) => ((IEnumerable)value).GetEnumerator();
-
-		/// <summary>Writes the loop variable back into the collection; a Transform's children need nothing written back.</summary>
-		public static void Update(IEnumerator enumerator, object value)
-		{
 		}
 	}
 }
