@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class nyapaCollisions : MonoBehaviour
 {
-	public nyapaCollisions()
-	{
-	}
-
 	/// <summary>
 	/// Only a hit object named exactly "obstacle" is pushed; every contact logs the general
 	/// message.

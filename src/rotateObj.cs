@@ -10,10 +10,6 @@ public class rotateObj : MonoBehaviour
 
 	public int Zvel;
 
-	public rotateObj()
-	{
-	}
-
 	/// <summary>
 	/// Spins by the given degrees every frame, so the speed depends on frame rate.
 	/// </summary>
