@@ -100,7 +100,7 @@ public class vinyetas : MonoBehaviour
 			GameObject obj = (GameObject)Instantiate(prefab1);
 			obj.transform.position = new Vector3(width_Vinyeta, obj.transform.position.y, obj.transform.position.z);
 			obj.transform.parent = pivot.transform;
-			Debug.Log("vinyeta+num " + "vinyeta" + num);
+			Debug.Log("vinyeta+num vinyeta" + num);
 			((VinyetaSimple)obj.GetComponent(typeof(VinyetaSimple))).spriteReceiver("vinyeta" + num);
 			// The delay uses the loop index, not num, so the first closing panel starts at once.
 			mouVinyeta(pivot, i);
